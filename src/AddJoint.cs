@@ -34,7 +34,7 @@ public class AddJoint : MonoBehaviour
         newJoint.swing1Limit = limits;
 
         SoftJointLimit limits1 = newJoint.swing2Limit;
-        limits1.limit = -60;
+        limits1.limit = 60f;
         newJoint.swing2Limit = limits1;
        
         gameObject.AddComponent<AudioSource>().PlayOneShot(jointSound);

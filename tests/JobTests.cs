@@ -102,7 +102,7 @@ public class JobTests
         Assert.Same(trailer.GetComponent<Rigidbody>(), joint.connectedBody);
         Assert.Equal(-4, joint.anchor.z);
         Assert.Equal(60, joint.swing1Limit.limit);
-        Assert.Equal(-60, joint.swing2Limit.limit);
+        Assert.Equal(60, joint.swing2Limit.limit);
         Assert.True(CamRotation.attached);
         Assert.False(joint.connectedBody.isKinematic);
         Assert.Null(GameObject.Find("Near").GetComponent<BoxCollider>());
